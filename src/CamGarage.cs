@@ -4,7 +4,6 @@ using ProgressBar;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using XftWear;
 
 // Token: 0x0200027B RID: 635
 public class CamGarage : MonoBehaviour
@@ -653,7 +652,8 @@ public class CamGarage : MonoBehaviour
 	{
 		Config.STARS += 12000;
 		this.txtStars.text = FPLocalization.Instance.NumberToLocalizedString(Config.STARS.ToString());
-		PlayerPrefs.GetInt("Coin", Config.STARS);
+		PlayerPrefs.SetInt("stars", Config.STARS);
+		PlayerPrefs.Save();
 	}
 
 	// Token: 0x06001774 RID: 6004 RVA: 0x00071704 File Offset: 0x0006FB04
