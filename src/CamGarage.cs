@@ -272,7 +272,7 @@ public class CamGarage : MonoBehaviour
 			this.tmpCountSec += Time.deltaTime;
 			if (this.tmpCountSec >= 1f)
 			{
-				this.tmpCountSec = 1f - this.tmpCountSec;
+				this.tmpCountSec -= 1f;
 				this.TimeLeft -= 1.0;
 			}
 			TimeSpan timeSpan = TimeSpan.FromSeconds(this.TimeLeft);
@@ -423,7 +423,7 @@ public class CamGarage : MonoBehaviour
 		{
 			this.TimeNow = (DateTime.UtcNow - new DateTime(2010, 1, 1)).TotalSeconds;
 			this.TimeLeft = this.TimeNow - this.TimeFirstLaunch;
-			float unlockSeconds = (float)component.TimeToUnlockDay * 172800f;
+			float unlockSeconds = (float)component.TimeToUnlockDay * 86400f;
 			if (this.TimeLeft > (double)unlockSeconds)
 			{
 				Config.CAR = this.currentCar + 1;

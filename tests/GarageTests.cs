@@ -100,7 +100,7 @@ public class GarageTests
 		Assert.True(garage.gameobjectLockTime.activeSelf);
 		string before = garage.txtTimeUnlock.text;
 		Host.Wait(1.1f);
-		Assert.StartsWith("47 : 59 : ", garage.txtTimeUnlock.text);
+		Assert.StartsWith("23 : 59 : ", garage.txtTimeUnlock.text);
 		Assert.NotEqual(before, garage.txtTimeUnlock.text);
 		Go(garage, 7);
 		Assert.True(garage.gameObjectLockMap.activeSelf && garage.gameobjectLock.activeSelf && !garage.starUnlock.activeSelf);
