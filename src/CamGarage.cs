@@ -54,17 +54,17 @@ public class CamGarage : MonoBehaviour
 		this.audioClic = GameObject.Find("ClicButton").GetComponent<AudioSource>();
 		string firstLaunch = PlayerPrefs.GetString("secfirstlaunch", "0");
 		this.TimeFirstLaunch = double.Parse(firstLaunch);
-		this.rotateView.y = (float)UnityEngine.Random.Range(0, 360);
+		this.rotateView.y = UnityEngine.Random.Range(0, 360);
 		this.thisTransform = base.transform;
 		this.distance = this.DistanceDefault;
-		this.backwardUp = new Vector3(0f, Mathf.Sin((float)this.AngleDefault * 3.1415927f / 180f), -1f);
+		this.backwardUp = new Vector3(0f, Mathf.Sin(this.AngleDefault * Mathf.PI / 180f), -1f);
 		this.backwardUp.Normalize();
 		this.normalCam = this.Target + this.backwardUp * this.distance;
-		this.sizeColorPick = (float)Screen.width * 0.1f;
+		this.sizeColorPick = Screen.width * 0.1f;
 		this.sizeColorPickBig = this.sizeColorPick * 2.5f;
 		this.sizeColorPickBigDIV2 = this.sizeColorPickBig / 2f;
 		this.paddingColorPick = this.sizeColorPick * 0.2f;
-		this.guiColorPick.pixelInset = new Rect((float)Screen.width - this.sizeColorPick - this.paddingColorPick, (float)Screen.height - this.sizeColorPick - this.paddingColorPick, this.sizeColorPick, this.sizeColorPick);
+		this.guiColorPick.pixelInset = new Rect(Screen.width - this.sizeColorPick - this.paddingColorPick, Screen.height - this.sizeColorPick - this.paddingColorPick, this.sizeColorPick, this.sizeColorPick);
 		float lockSize = this.sizeColorPick * 0.5f;
 		this.guiColorPickLock.pixelInset = new Rect(this.guiColorPick.pixelInset.x + lockSize / 2f, this.guiColorPick.pixelInset.y + lockSize / 2f, lockSize, lockSize);
 		this.gameobjectLockColor.SetActive(false);
@@ -183,7 +183,7 @@ public class CamGarage : MonoBehaviour
 			else
 			{
 				this.colorPickActive = true;
-				this.guiColorPick.pixelInset = new Rect((float)Screen.width - this.sizeColorPickBig - this.paddingColorPick, (float)Screen.height - this.sizeColorPickBig - this.paddingColorPick, this.sizeColorPickBig, this.sizeColorPickBig);
+				this.guiColorPick.pixelInset = new Rect(Screen.width - this.sizeColorPickBig - this.paddingColorPick, Screen.height - this.sizeColorPickBig - this.paddingColorPick, this.sizeColorPickBig, this.sizeColorPickBig);
 				if (this.canSession)
 				{
 					this.changeColor(this.currentCar);
@@ -193,7 +193,7 @@ public class CamGarage : MonoBehaviour
 		else if (this.colorPickActive && Input.GetMouseButtonUp(0))
 		{
 			this.colorPickActive = false;
-			this.guiColorPick.pixelInset = new Rect((float)Screen.width - this.sizeColorPick - this.paddingColorPick, (float)Screen.height - this.sizeColorPick - this.paddingColorPick, this.sizeColorPick, this.sizeColorPick);
+			this.guiColorPick.pixelInset = new Rect(Screen.width - this.sizeColorPick - this.paddingColorPick, Screen.height - this.sizeColorPick - this.paddingColorPick, this.sizeColorPick, this.sizeColorPick);
 		}
 		else if (this.colorPickActive)
 		{
@@ -423,8 +423,8 @@ public class CamGarage : MonoBehaviour
 		{
 			this.TimeNow = (DateTime.UtcNow - new DateTime(2010, 1, 1)).TotalSeconds;
 			this.TimeLeft = this.TimeNow - this.TimeFirstLaunch;
-			float unlockSeconds = (float)component.TimeToUnlockDay * 86400f;
-			if (this.TimeLeft > (double)unlockSeconds)
+			float unlockSeconds = component.TimeToUnlockDay * 86400f;
+			if (this.TimeLeft > unlockSeconds)
 			{
 				Config.CAR = this.currentCar + 1;
 				Config.COLORCAR = component.MainTexture.color;
@@ -436,7 +436,7 @@ public class CamGarage : MonoBehaviour
 			}
 			else
 			{
-				this.TimeLeft = (double)unlockSeconds - this.TimeLeft;
+				this.TimeLeft = unlockSeconds - this.TimeLeft;
 				this.CalculUnlockTime = true;
 				this.tmpCountSec = 0f;
 				base.Invoke("delayLockTimeTrue", 0.18f);
@@ -504,7 +504,7 @@ public class CamGarage : MonoBehaviour
 	{
 		if (this.isRetourAngleNormal)
 		{
-			this.rotateView.y = this.rotateView.y + Time.deltaTime * 10f * (float)this.lastSens;
+			this.rotateView.y = this.rotateView.y + Time.deltaTime * 10f * this.lastSens;
 		}
 		this.currentRotation = Quaternion.Euler(this.rotateView.x, this.rotateView.y, this.rotateView.z);
 		this.normalCam = this.Target + this.currentRotation * this.backwardUp * this.distance;

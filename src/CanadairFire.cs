@@ -8,7 +8,7 @@ public class CanadairFire : MonoBehaviour
 	// Token: 0x06001AD4 RID: 6868 RVA: 0x0008EEBA File Offset: 0x0008D2BA
 	private void Awake()
 	{
-		this.myMain = (CanadairMain)base.transform.parent.parent.GetComponent(typeof(CanadairMain));
+		this.myMain = base.transform.parent.parent.GetComponent<CanadairMain>();
 		this.isPlayerIn = false;
 		this.colfire = base.transform.Find("ColFire").gameObject;
 	}

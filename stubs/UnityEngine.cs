@@ -111,11 +111,6 @@ namespace UnityEngine
 		{
 			return this.gameObject.GetComponent<T>();
 		}
-
-		public Component GetComponent(Type type)
-		{
-			return this.gameObject.GetComponent(type);
-		}
 	}
 
 	public class MonoBehaviour : Component
