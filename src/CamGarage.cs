@@ -43,17 +43,14 @@ public class CamGarage : MonoBehaviour
 		}
 		else
 		{
-			int visitCount = PlayerPrefs.GetInt("VisitGarageCount");
-			visitCount++;
-			PlayerPrefs.SetInt("VisitGarageCount", visitCount);
+			PlayerPrefs.SetInt("VisitGarageCount", PlayerPrefs.GetInt("VisitGarageCount") + 1);
 		}
 		if (GarageAnalytics.startSession)
 		{
 			this.canSession = true;
 		}
 		this.audioClic = GameObject.Find("ClicButton").GetComponent<AudioSource>();
-		string firstLaunch = PlayerPrefs.GetString("secfirstlaunch", "0");
-		this.TimeFirstLaunch = double.Parse(firstLaunch);
+		this.TimeFirstLaunch = double.Parse(PlayerPrefs.GetString("secfirstlaunch", "0"));
 		this.rotateView.y = UnityEngine.Random.Range(0, 360);
 		this.thisTransform = base.transform;
 		this.distance = this.DistanceDefault;
@@ -366,8 +363,7 @@ public class CamGarage : MonoBehaviour
 		this.progressAcc.Value = component.Acc100;
 		this.progressSpeed.Value = component.Speed100;
 		this.progressHand.Value = component.Hand100;
-		int carNumber = this.currentCar + 1;
-		this.carName.text = FPLocalization.Instance.GetTS("heli_" + carNumber.ToString());
+		this.carName.text = FPLocalization.Instance.GetTS("heli_" + (this.currentCar + 1));
 		if (component.StarToUnlock == 6)
 		{
 			this.txtStarU.text = "6";
