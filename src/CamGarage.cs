@@ -70,11 +70,11 @@ public class CamGarage : MonoBehaviour
 		this.gameObjectLockMap.SetActive(false);
 		for (int i = 0; i < this.allCars.Count; i++)
 		{
-			CarInfo component = this.allCars[i].GetComponent<CarInfo>();
-			float red = PlayerPrefs.GetFloat("color-" + component.ID + "-r", component.defaultColor.r);
-			float green = PlayerPrefs.GetFloat("color-" + component.ID + "-g", component.defaultColor.g);
-			float blue = PlayerPrefs.GetFloat("color-" + component.ID + "-b", component.defaultColor.b);
-			component.MainTexture.color = new Color(red, green, blue);
+			CarInfo carInfo = this.allCars[i].GetComponent<CarInfo>();
+			float red = PlayerPrefs.GetFloat("color-" + carInfo.ID + "-r", carInfo.defaultColor.r);
+			float green = PlayerPrefs.GetFloat("color-" + carInfo.ID + "-g", carInfo.defaultColor.g);
+			float blue = PlayerPrefs.GetFloat("color-" + carInfo.ID + "-b", carInfo.defaultColor.b);
+			carInfo.MainTexture.color = new Color(red, green, blue);
 		}
 	}
 
@@ -132,8 +132,8 @@ public class CamGarage : MonoBehaviour
 		else
 		{
 			Config.CAR = PlayerPrefs.GetInt("selectNum", 0) + 1;
-			CarInfo component = this.allCars[PlayerPrefs.GetInt("selectNum", 0)].GetComponent<CarInfo>();
-			Config.COLORCAR = component.MainTexture.color;
+			CarInfo carInfo = this.allCars[PlayerPrefs.GetInt("selectNum", 0)].GetComponent<CarInfo>();
+			Config.COLORCAR = carInfo.MainTexture.color;
 			PlayerPrefs.SetInt("car", Config.CAR);
 			PlayerPrefs.SetFloat("color-r", Config.COLORCAR.r);
 			PlayerPrefs.SetFloat("color-g", Config.COLORCAR.g);
@@ -194,16 +194,16 @@ public class CamGarage : MonoBehaviour
 		}
 		else if (this.colorPickActive)
 		{
-			Vector2 vector = new Vector2(Input.mousePosition.x - this.guiColorPick.pixelInset.x - this.sizeColorPickBigDIV2, Input.mousePosition.y - this.guiColorPick.pixelInset.y - this.sizeColorPickBigDIV2);
-			if (vector.sqrMagnitude > this.sizeColorPickBigDIV2 * this.sizeColorPickBigDIV2)
+			Vector2 wheelPoint = new Vector2(Input.mousePosition.x - this.guiColorPick.pixelInset.x - this.sizeColorPickBigDIV2, Input.mousePosition.y - this.guiColorPick.pixelInset.y - this.sizeColorPickBigDIV2);
+			if (wheelPoint.sqrMagnitude > this.sizeColorPickBigDIV2 * this.sizeColorPickBigDIV2)
 			{
-				vector = vector.normalized * this.sizeColorPickBigDIV2 * 0.98f;
+				wheelPoint = wheelPoint.normalized * this.sizeColorPickBigDIV2 * 0.98f;
 			}
-			vector.x /= this.sizeColorPickBigDIV2;
-			vector.y /= this.sizeColorPickBigDIV2;
-			vector.x = (vector.x + 1f) / 2f;
-			vector.y = (vector.y + 1f) / 2f;
-			this.SetColor(this.txtColorPick.GetPixel(Mathf.RoundToInt(vector.x * 280f), Mathf.RoundToInt(vector.y * 280f)));
+			wheelPoint.x /= this.sizeColorPickBigDIV2;
+			wheelPoint.y /= this.sizeColorPickBigDIV2;
+			wheelPoint.x = (wheelPoint.x + 1f) / 2f;
+			wheelPoint.y = (wheelPoint.y + 1f) / 2f;
+			this.SetColor(this.txtColorPick.GetPixel(Mathf.RoundToInt(wheelPoint.x * 280f), Mathf.RoundToInt(wheelPoint.y * 280f)));
 		}
 		else if (Input.GetMouseButtonDown(0) && !UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject)
 		{
@@ -351,8 +351,8 @@ public class CamGarage : MonoBehaviour
 		this.gameobjectLockTime.SetActive(false);
 		this.gameobjectLockDate.SetActive(false);
 		this.gameObjectLockMap.SetActive(false);
-		CarInfo component = this.allCars[this.currentCar].GetComponent<CarInfo>();
-		if (component.canColor)
+		CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
+		if (carInfo.canColor)
 		{
 			this.guiColorPick.gameObject.SetActive(true);
 		}
@@ -360,25 +360,25 @@ public class CamGarage : MonoBehaviour
 		{
 			this.guiColorPick.gameObject.SetActive(false);
 		}
-		this.progressAcc.Value = component.Acc100;
-		this.progressSpeed.Value = component.Speed100;
-		this.progressHand.Value = component.Hand100;
+		this.progressAcc.Value = carInfo.Acc100;
+		this.progressSpeed.Value = carInfo.Speed100;
+		this.progressHand.Value = carInfo.Hand100;
 		this.carName.text = FPLocalization.Instance.GetTS("heli_" + (this.currentCar + 1));
-		if (component.StarToUnlock == 6)
+		if (carInfo.StarToUnlock == 6)
 		{
 			this.txtStarU.text = "6";
 			this.image.active = false;
 		}
 		else
 		{
-			this.txtStarU.text = FPLocalization.Instance.GetTS("or") + " " + FPLocalization.Instance.NumberToLocalizedString(component.StarToUnlock.ToString());
+			this.txtStarU.text = FPLocalization.Instance.GetTS("or") + " " + FPLocalization.Instance.NumberToLocalizedString(carInfo.StarToUnlock.ToString());
 			this.image.active = true;
 		}
-		int purchased = PlayerPrefs.GetInt("iap-" + component.ID, 0);
-		if (component.CompleteMapUnlock)
+		int purchased = PlayerPrefs.GetInt("iap-" + carInfo.ID, 0);
+		if (carInfo.CompleteMapUnlock)
 		{
 			this.mapUnlocking = true;
-			if (component.mapNubmerUnlock == 1)
+			if (carInfo.mapNubmerUnlock == 1)
 			{
 				this.txtMapUnlock.text = FPLocalization.Instance.GetTS("map_unlock_p2");
 				if (!checkCompleteLevels.map1Complete)
@@ -388,7 +388,7 @@ public class CamGarage : MonoBehaviour
 				else
 				{
 					Config.CAR = this.currentCar + 1;
-					Config.COLORCAR = component.MainTexture.color;
+					Config.COLORCAR = carInfo.MainTexture.color;
 					PlayerPrefs.SetInt("car", Config.CAR);
 					PlayerPrefs.SetFloat("color-r", Config.COLORCAR.r);
 					PlayerPrefs.SetFloat("color-g", Config.COLORCAR.g);
@@ -406,7 +406,7 @@ public class CamGarage : MonoBehaviour
 				else
 				{
 					Config.CAR = this.currentCar + 1;
-					Config.COLORCAR = component.MainTexture.color;
+					Config.COLORCAR = carInfo.MainTexture.color;
 					PlayerPrefs.SetInt("car", Config.CAR);
 					PlayerPrefs.SetFloat("color-r", Config.COLORCAR.r);
 					PlayerPrefs.SetFloat("color-g", Config.COLORCAR.g);
@@ -415,15 +415,15 @@ public class CamGarage : MonoBehaviour
 				}
 			}
 		}
-		else if (component.TimeToUnlock)
+		else if (carInfo.TimeToUnlock)
 		{
 			this.TimeNow = (DateTime.UtcNow - new DateTime(2010, 1, 1)).TotalSeconds;
 			this.TimeLeft = this.TimeNow - this.TimeFirstLaunch;
-			float unlockSeconds = component.TimeToUnlockDay * 86400f;
+			float unlockSeconds = carInfo.TimeToUnlockDay * 86400f;
 			if (this.TimeLeft > unlockSeconds)
 			{
 				Config.CAR = this.currentCar + 1;
-				Config.COLORCAR = component.MainTexture.color;
+				Config.COLORCAR = carInfo.MainTexture.color;
 				PlayerPrefs.SetInt("car", Config.CAR);
 				PlayerPrefs.SetFloat("color-r", Config.COLORCAR.r);
 				PlayerPrefs.SetFloat("color-g", Config.COLORCAR.g);
@@ -438,14 +438,14 @@ public class CamGarage : MonoBehaviour
 				base.Invoke("delayLockTimeTrue", 0.18f);
 			}
 		}
-		else if (component.DateToUnlock)
+		else if (carInfo.DateToUnlock)
 		{
 			base.Invoke("delayLockDateTrue", 0.18f);
 		}
-		else if (component.StarToUnlock == 0 || purchased == 1)
+		else if (carInfo.StarToUnlock == 0 || purchased == 1)
 		{
 			Config.CAR = this.currentCar + 1;
-			Config.COLORCAR = component.MainTexture.color;
+			Config.COLORCAR = carInfo.MainTexture.color;
 			PlayerPrefs.SetInt("car", Config.CAR);
 			PlayerPrefs.SetFloat("color-r", Config.COLORCAR.r);
 			PlayerPrefs.SetFloat("color-g", Config.COLORCAR.g);
@@ -539,8 +539,8 @@ public class CamGarage : MonoBehaviour
 		Debug.Log("!!!!!!   " + this.currentCar);
 		if (PlayerPrefs.GetInt(this.currentCar.ToString(), 0) == 1)
 		{
-			CarInfo component = this.allCars[this.currentCar].GetComponent<CarInfo>();
-			this.retourPurchaseOK(component.ID);
+			CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
+			this.retourPurchaseOK(carInfo.ID);
 		}
 		SceneManager.LoadScene("Menu");
 	}
@@ -560,24 +560,24 @@ public class CamGarage : MonoBehaviour
 	public void clickBuyCar()
 	{
 		this.audioClic.Play();
-		CarInfo component = this.allCars[this.currentCar].GetComponent<CarInfo>();
+		CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
 		if (Config.DEBUG)
 		{
-			this.retourPurchaseOK(component.ID);
+			this.retourPurchaseOK(carInfo.ID);
 		}
 		else
 		{
-			this.myIap.Launch(component.ID);
+			this.myIap.Launch(carInfo.ID);
 		}
 		if (this.canSession)
 		{
 			this.buyCarIAP(this.currentCar);
 		}
-		using (AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
-			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
+			using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("BuyBuy", new object[0]);
+				currentActivity.Call("BuyBuy");
 			}
 		}
 	}
@@ -586,8 +586,8 @@ public class CamGarage : MonoBehaviour
 	public void BuyBuyCallBack()
 	{
 		Debug.Log("回调");
-		CarInfo component = this.allCars[this.currentCar].GetComponent<CarInfo>();
-		this.retourPurchaseOK(component.ID);
+		CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
+		this.retourPurchaseOK(carInfo.ID);
 		PlayerPrefs.SetInt(this.currentCar.ToString(), 1);
 		PlayerPrefs.Save();
 	}
@@ -599,12 +599,12 @@ public class CamGarage : MonoBehaviour
 		
 			if (this.currentCar == 2 || this.currentCar == 3 || this.currentCar == 1)
 			{
-				CarInfo component = this.allCars[this.currentCar].GetComponent<CarInfo>();
-				if (Config.STARS >= component.StarToUnlock)
+				CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
+				if (Config.STARS >= carInfo.StarToUnlock)
 				{
-					Config.STARS -= component.StarToUnlock;
+					Config.STARS -= carInfo.StarToUnlock;
 					this.txtStars.text = FPLocalization.Instance.NumberToLocalizedString(Config.STARS.ToString());
-					this.retourPurchaseOK(component.ID);
+					this.retourPurchaseOK(carInfo.ID);
 					PlayerPrefs.SetInt("stars", Config.STARS);
 					PlayerPrefs.Save();
 				}
@@ -619,11 +619,11 @@ public class CamGarage : MonoBehaviour
 				return;
 			}
 			Debug.Log("  jo.Call(BuyBuy)");
-			using (AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+			using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
-				using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
+				using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 				{
-					androidJavaObject.Call("BuyBuy", new object[0]);
+					currentActivity.Call("BuyBuy");
 				}
 			}
 			PlayerPrefs.SetInt("selectNum", this.currentCar);
@@ -634,11 +634,11 @@ public class CamGarage : MonoBehaviour
 	// Token: 0x06001772 RID: 6002 RVA: 0x00071660 File Offset: 0x0006FA60
 	public void Buy()
 	{
-		using (AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
-			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
+			using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("BuyAll", new object[0]);
+				currentActivity.Call("BuyAll");
 			}
 		}
 	}
@@ -672,8 +672,8 @@ public class CamGarage : MonoBehaviour
 		else
 		{
 			Config.CAR = this.currentCar + 1;
-			CarInfo component = this.allCars[this.currentCar].GetComponent<CarInfo>();
-			Config.COLORCAR = component.MainTexture.color;
+			CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
+			Config.COLORCAR = carInfo.MainTexture.color;
 			PlayerPrefs.SetInt("car", Config.CAR);
 			PlayerPrefs.SetFloat("color-r", Config.COLORCAR.r);
 			PlayerPrefs.SetFloat("color-g", Config.COLORCAR.g);
@@ -688,11 +688,11 @@ public class CamGarage : MonoBehaviour
 	// Token: 0x06001776 RID: 6006 RVA: 0x00071848 File Offset: 0x0006FC48
 	public void SetColor(Color color)
 	{
-		CarInfo component = this.allCars[this.currentCar].GetComponent<CarInfo>();
-		component.MainTexture.color = color;
-		PlayerPrefs.SetFloat("color-" + component.ID + "-r", color.r);
-		PlayerPrefs.SetFloat("color-" + component.ID + "-g", color.g);
-		PlayerPrefs.SetFloat("color-" + component.ID + "-b", color.b);
+		CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
+		carInfo.MainTexture.color = color;
+		PlayerPrefs.SetFloat("color-" + carInfo.ID + "-r", color.r);
+		PlayerPrefs.SetFloat("color-" + carInfo.ID + "-g", color.g);
+		PlayerPrefs.SetFloat("color-" + carInfo.ID + "-b", color.b);
 		Config.COLORCAR = color;
 		this.colorPick = color;
 		PlayerPrefs.SetFloat("color-r", color.r);
