@@ -596,39 +596,37 @@ public class CamGarage : MonoBehaviour
 	public void clickStarCar()
 	{
 		this.audioClic.Play();
-		
-			if (this.currentCar == 2 || this.currentCar == 3 || this.currentCar == 1)
+		if (this.currentCar == 2 || this.currentCar == 3 || this.currentCar == 1)
+		{
+			CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
+			if (Config.STARS >= carInfo.StarToUnlock)
 			{
-				CarInfo carInfo = this.allCars[this.currentCar].GetComponent<CarInfo>();
-				if (Config.STARS >= carInfo.StarToUnlock)
-				{
-					Config.STARS -= carInfo.StarToUnlock;
-					this.txtStars.text = FPLocalization.Instance.NumberToLocalizedString(Config.STARS.ToString());
-					this.retourPurchaseOK(carInfo.ID);
-					PlayerPrefs.SetInt("stars", Config.STARS);
-					PlayerPrefs.Save();
-				}
-				else
-				{
-					Config.myToast.showToast(FPLocalization.Instance.GetTS("need_stars"));
-				}
-				if (this.canSession)
-				{
-					this.buyCar(this.currentCar);
-				}
-				return;
+				Config.STARS -= carInfo.StarToUnlock;
+				this.txtStars.text = FPLocalization.Instance.NumberToLocalizedString(Config.STARS.ToString());
+				this.retourPurchaseOK(carInfo.ID);
+				PlayerPrefs.SetInt("stars", Config.STARS);
+				PlayerPrefs.Save();
 			}
-			Debug.Log("  jo.Call(BuyBuy)");
-			using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+			else
 			{
-				using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
-				{
-					currentActivity.Call("BuyBuy");
-				}
+				Config.myToast.showToast(FPLocalization.Instance.GetTS("need_stars"));
 			}
-			PlayerPrefs.SetInt("selectNum", this.currentCar);
-			Debug.Log(this.currentCar);
-
+			if (this.canSession)
+			{
+				this.buyCar(this.currentCar);
+			}
+			return;
+		}
+		Debug.Log("  jo.Call(BuyBuy)");
+		using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		{
+			using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			{
+				currentActivity.Call("BuyBuy");
+			}
+		}
+		PlayerPrefs.SetInt("selectNum", this.currentCar);
+		Debug.Log(this.currentCar);
 	}
 
 	// Token: 0x06001772 RID: 6002 RVA: 0x00071660 File Offset: 0x0006FA60

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 // Token: 0x020002E6 RID: 742
-
-
 public class CanadairFire : MonoBehaviour
 {
 	// Token: 0x06001AD4 RID: 6868 RVA: 0x0008EEBA File Offset: 0x0008D2BA
